@@ -1,0 +1,52 @@
+using UnityEngine;
+
+/// <summary>
+/// Picks one of eight menu tracks at random and follows the global mute toggle.
+/// </summary>
+public class menuAudio : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		// Integer Random.Range excludes the upper bound, so musicNum is 0 to 7, mapping to clips
+		// "level1" to "level8".
+		int musicNum = Random.Range (0,8);
+		switch(musicNum){
+		case(0):
+			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level1");
+			break;
+		case(1):
+			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level2");
+			break;
+		case(2):
+			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level3");
+			break;
+		case(3):
+			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level4");
+			break;
+		case(4):
+			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level5");
+			break;
+		case(5):
+			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level6");
+			break;
+		case(6):
+			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level7");
+			break;
+		case(7):
+			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level8");
+			break;
+		}
+		audio.Play ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Mute is applied every frame so toggling sound takes effect immediately.
+		if(sound.muted){
+			((AudioSource)gameObject.GetComponent<AudioSource>()).audio.mute = true;
+
+		}
+		else{
+			((AudioSource)gameObject.GetComponent<AudioSource>()).audio.mute = false;
+		}
+	}
+}
