@@ -19,7 +19,7 @@ public class highscore : MonoBehaviour
             guiText.text = num1;
         }
         else
-            guiText.text = Mathf.Floor(PlayerPrefs.GetInt("Highscore") / 60) + ":" + PlayerPrefs.GetInt("Highscore") % 60;
+            guiText.text = Mathf.Floor(PlayerPrefs.GetInt("Highscore") / 60) + ":" + (PlayerPrefs.GetInt("Highscore") % 60).ToString("00");
     }
 
     // Update is called once per frame
