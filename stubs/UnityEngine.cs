@@ -34,7 +34,6 @@ namespace UnityEngine
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public Transform transform => gameObject.transform;
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-		public Component GetComponent(string type) => gameObject.GetComponent(type);
 		public Camera camera => GetComponent<Camera>();
 		public GUIText guiText => GetComponent<GUIText>();
 		public AudioSource audio => GetComponent<AudioSource>();
@@ -64,7 +63,6 @@ namespace UnityEngine
 
 		public GUIText guiText => GetComponent<GUIText>();
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
-		public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
 		public Component GetComponent(string type) => components.Find(c => c.GetType().Name == type);
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		// A script by its class name, or an engine component by its own.
