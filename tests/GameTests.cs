@@ -35,8 +35,6 @@ public class GameTests
 		Find("Shape Timer").GetComponent<ShapeTimer>().shapePrefabs.First(p => p.name == prefab), new Vector3(0, y, 3), Quaternion.identity);
 
 	static void Hit(GameObject target, GameObject other) => target.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = other });
-	static void Stay(GameObject zone, GameObject block, float seconds) =>
-		Engine.Run(seconds, () => zone.SendMessage("OnTriggerStay2D", block.GetComponent<Collider2D>()));
 
 	// Whether a contact ends the game, from a running one.
 	static bool Loses(Action contact)
@@ -169,13 +167,13 @@ public class GameTests
 		var zone = Find("Top Bar");
 		var block = Spawn("redSquare");
 		Input.held = true;
-		Stay(zone, block, 3);
+		Engine.Stay(zone, block, 3);
 		Input.held = false;
-		Stay(zone, block, 2);
+		Engine.Stay(zone, block, 2);
 		zone.SendMessage("OnTriggerEnter2D", block.GetComponent<Collider2D>());
-		Stay(zone, block, 2);
+		Engine.Stay(zone, block, 2);
 		Assert.False(win.winGame);
-		Stay(zone, block, 1);
+		Engine.Stay(zone, block, 1);
 		Assert.Equal((true, 2, 2, 0f), (win.winGame, PlayerPrefs.GetInt("level"), PlayerPrefs.GetInt("best"), Time.timeScale));
 
 		// In group 9 only a block that has reached heaven wins.
@@ -183,10 +181,10 @@ public class GameTests
 		Engine.Frame();
 		zone = Find("Top Bar");
 		block = Spawn("heavenCircle");
-		Stay(zone, block, 3);
+		Engine.Stay(zone, block, 3);
 		Assert.False(win.winGame);
 		Hit(Find("Heaven Trigger"), block);
-		Stay(zone, block, Time.frameStep);
+		Engine.Stay(zone, block, Time.frameStep);
 		Assert.Equal((true, 49, 49), (win.winGame, PlayerPrefs.GetInt("level"), PlayerPrefs.GetInt("best")));
 	}
 
