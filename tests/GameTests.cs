@@ -114,6 +114,10 @@ public class GameTests
 		Input.pressedThisFrame = true;
 		Engine.Frame();
 		Assert.Equal((false, 1f, "pauseOff"), (pause.paused, Time.timeScale, Sprite("Pause")));
+		// The button itself resumes too.
+		Engine.Click(Find("Pause"));
+		Engine.Click(Find("Pause"));
+		Assert.Equal((false, 1f, "pauseOff"), (pause.paused, Time.timeScale, Sprite("Pause")));
 	}
 
 	[Fact]
@@ -175,6 +179,17 @@ public class GameTests
 		Assert.False(win.winGame);
 		Engine.Stay(zone, block, 1);
 		Assert.Equal((true, 2, 2, 0f), (win.winGame, PlayerPrefs.GetInt("level"), PlayerPrefs.GetInt("best"), Time.timeScale));
+
+		// Two blocks in the zone: each step counts once, and so does the win.
+		Game(1);
+		Engine.Frame();
+		zone = Find("Top Bar");
+		var blocks = new[] { Spawn("redSquare"), Spawn("blueTriangle") };
+		Action both = () => { foreach (var b in blocks) zone.SendMessage("OnTriggerStay2D", b.GetComponent<Collider2D>()); };
+		Engine.Run(2, both);
+		Assert.False(win.winGame);
+		Engine.Run(1, both);
+		Assert.Equal((true, 2), (win.winGame, PlayerPrefs.GetInt("level")));
 
 		// In group 9 only a block that has reached heaven wins.
 		Game(48);
@@ -329,7 +344,7 @@ public class GameTests
 		Hit(trigger, block);
 		Assert.Equal(("heaven", "Square"), (heavenBlock.tag, block.tag));
 		trigger.SendMessage("OnCollisionExit2D", new Collision2D { gameObject = heavenBlock });
-		Assert.Equal("", heavenBlock.tag);
+		Assert.Equal("Untagged", heavenBlock.tag);
 	}
 
 	[Fact]

@@ -21,7 +21,7 @@ public class heaven : MonoBehaviour {
 	}
 	void OnCollisionExit2D(Collision2D other){
 		if(other.gameObject.name.Contains ("heaven")){
-			other.gameObject.tag = string.Empty;
+			other.gameObject.tag = "Untagged";
 		}
 	}
 }

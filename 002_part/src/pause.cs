@@ -5,6 +5,7 @@ using UnityEngine;
 /// </summary>
 public class pause : MonoBehaviour {
 	public static bool paused;
+	private bool resumed;
 	// Use this for initialization
 	void Start () {
 	
@@ -12,8 +13,11 @@ public class pause : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// While paused, any left click resumes, so the unpause in OnMouseUp below can also trigger
-		// on the same click.
+		// While paused, any left click resumes; resumed marks that click, so that OnMouseUp below
+		// doesn't pause again when it ends on this button.
+		if(Input.GetMouseButtonDown (0)){
+			resumed = paused;
+		}
 		if(Input.GetMouseButtonDown (0) && paused){
 			gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("pauseOff");
 			Time.timeScale = 1;
@@ -21,7 +25,7 @@ public class pause : MonoBehaviour {
 		}
 	}
 	void OnMouseUp(){
-		if(paused == false){
+		if(paused == false && resumed == false){
 			gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("pauseOn");
 			Time.timeScale = 0;
 			paused = true;

@@ -7,6 +7,7 @@ public class win : MonoBehaviour {
 	private float startTime;
 	public static bool winGame;
 	private float winTime = 3;
+	private float stepTime = -1;
 	// Use this for initialization
 	void Start () {
 	
@@ -25,13 +26,15 @@ public class win : MonoBehaviour {
 		startTime = 0;
 		}
 	void OnTriggerStay2D(Collider2D other){
-		// Time counts only while the mouse is up, so holding a block pauses progress.
+		// Time counts only while the mouse is up, so holding a block pauses progress, and once a
+		// step however many colliders stay.
 		if(Input.GetMouseButton(0)){
 		}
-		else{
+		else if(Time.time != stepTime){
 		startTime += Time.deltaTime;
+		stepTime = Time.time;
 		}
-		if(startTime >= winTime){
+		if(startTime >= winTime && winGame == false){
 			// Outside level 9 steadiness alone wins; on level 9 the object must also be tagged
 			// heaven.
 			if(ShapeTimer.level != 9){
