@@ -32,9 +32,9 @@ public static class Engine
 		}
 	}
 
-	// Frames for that long with the block in the zone's trigger, as physics would report it each frame.
-	public static void Stay(GameObject zone, GameObject block, float seconds) =>
-		Run(seconds, () => zone.SendMessage("OnTriggerStay2D", block.GetComponent<Collider2D>()));
+	// Frames for that long with the blocks in the zone's trigger, as physics would report each one every frame.
+	public static void Stay(GameObject zone, float seconds, params GameObject[] blocks) =>
+		Run(seconds, () => { foreach (var block in blocks) zone.SendMessage("OnTriggerStay2D", block.GetComponent<Collider2D>()); });
 
 	// The button goes down on the object in one frame and comes up in the next, after the mouse has dragged it to
 	// the screen point given, if any.
@@ -133,7 +133,7 @@ public static class Program
 		zone.SendMessage("OnTriggerEnter2D", block.GetComponent<Collider2D>());
 		for (int second = 1; !win.winGame; second++)
 		{
-			Engine.Stay(zone, block, 1);
+			Engine.Stay(zone, 1, block);
 			Show($"game1: {second} s in the zone, timer {timer.text}");
 		}
 		Show($"game1: the message reads {GameObject.Find("Win Lose Text").guiText.text}, timer {timer.text}");

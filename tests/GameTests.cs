@@ -171,13 +171,13 @@ public class GameTests
 		var zone = Find("Top Bar");
 		var block = Spawn("redSquare");
 		Input.held = true;
-		Engine.Stay(zone, block, 3);
+		Engine.Stay(zone, 3, block);
 		Input.held = false;
-		Engine.Stay(zone, block, 2);
+		Engine.Stay(zone, 2, block);
 		zone.SendMessage("OnTriggerEnter2D", block.GetComponent<Collider2D>());
-		Engine.Stay(zone, block, 2);
+		Engine.Stay(zone, 2, block);
 		Assert.False(win.winGame);
-		Engine.Stay(zone, block, 1);
+		Engine.Stay(zone, 1, block);
 		Assert.Equal((true, 2, 2, 0f), (win.winGame, PlayerPrefs.GetInt("level"), PlayerPrefs.GetInt("best"), Time.timeScale));
 
 		// Two blocks in the zone: each step counts once, and so does the win.
@@ -185,10 +185,9 @@ public class GameTests
 		Engine.Frame();
 		zone = Find("Top Bar");
 		var blocks = new[] { Spawn("redSquare"), Spawn("blueTriangle") };
-		Action both = () => { foreach (var b in blocks) zone.SendMessage("OnTriggerStay2D", b.GetComponent<Collider2D>()); };
-		Engine.Run(2, both);
+		Engine.Stay(zone, 2, blocks);
 		Assert.False(win.winGame);
-		Engine.Run(1, both);
+		Engine.Stay(zone, 1, blocks);
 		Assert.Equal((true, 2), (win.winGame, PlayerPrefs.GetInt("level")));
 
 		// In group 9 only a block that has reached heaven wins.
@@ -196,10 +195,10 @@ public class GameTests
 		Engine.Frame();
 		zone = Find("Top Bar");
 		block = Spawn("heavenCircle");
-		Engine.Stay(zone, block, 3);
+		Engine.Stay(zone, 3, block);
 		Assert.False(win.winGame);
 		Hit(Find("Heaven Trigger"), block);
-		Engine.Stay(zone, block, Time.frameStep);
+		Engine.Stay(zone, Time.frameStep, block);
 		Assert.Equal((true, 49, 49), (win.winGame, PlayerPrefs.GetInt("level"), PlayerPrefs.GetInt("best")));
 	}
 
