@@ -10,7 +10,7 @@ public class fire : MonoBehaviour {
 	private string shape;
 	private bool held;
 	public GameObject fireParticles;
-	private GameObject temp;
+	private GameObject flames;
 	// Use this for initialization
 	void Start () {
 		holdTime = 0;
@@ -74,8 +74,8 @@ public class fire : MonoBehaviour {
 			// z of -2 places the flames in front of the block.
 			pos.z = -2;
 			Vector3 rotation = new Vector3(270,0,0);
-			temp = (GameObject)Instantiate (fireParticles, pos, Quaternion.Euler(rotation));
-			temp.transform.parent = other.gameObject.transform;
+			flames = (GameObject)Instantiate (fireParticles, pos, Quaternion.Euler(rotation));
+			flames.transform.parent = other.gameObject.transform;
 			}
 		}
 			}

@@ -12,11 +12,11 @@ public class guiWinLoseUpdate : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		string goWin = GameObject.Find ("Timer GUI Text").guiText.text;
+		string timerText = GameObject.Find ("Timer GUI Text").guiText.text;
 		// Win is checked before lose, so if both flags are set the win message shows.
 		if(win.winGame){
 		guiText.text = "YOU WIN";
-			PlayerPrefs.SetString ("Score",goWin);
+			PlayerPrefs.SetString ("Score",timerText);
 		}
 		else if(ShapeTimer.loseGame){
 			guiText.text = "YOU LOSE";

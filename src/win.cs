@@ -4,7 +4,7 @@ using UnityEngine;
 /// Win zone: the tower must stay inside untouched for winTime seconds.
 /// </summary>
 public class win : MonoBehaviour {
-	private float startTime;
+	private float steadyTime;
 	public static bool winGame;
 	private float winTime = 3;
 	private float stepTime = -1;
@@ -20,10 +20,10 @@ public class win : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other){
 		if(Input.GetMouseButtonDown (0)){
 			Debug.Log (Time.time);
-			startTime = 0;
+			steadyTime = 0;
 		}
 		// Any new entry resets the steady timer, whether or not the mouse is down.
-		startTime = 0;
+		steadyTime = 0;
 		}
 	void OnTriggerStay2D(Collider2D other){
 		// Time counts only while the mouse is up, so holding a block pauses progress, and once a
@@ -31,10 +31,10 @@ public class win : MonoBehaviour {
 		if(Input.GetMouseButton(0)){
 		}
 		else if(Time.time != stepTime){
-		startTime += Time.deltaTime;
+		steadyTime += Time.deltaTime;
 		stepTime = Time.time;
 		}
-		if(startTime >= winTime && winGame == false){
+		if(steadyTime >= winTime && winGame == false){
 			// Outside level 9 steadiness alone wins; on level 9 the object must also be tagged
 			// heaven.
 			if(ShapeTimer.level != 9){
