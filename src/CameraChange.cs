@@ -10,7 +10,7 @@ public class CameraChange : MonoBehaviour
     {
         // Orthographic size grows by one unit per 32 screen pixels of width, e.g. 640 px wide
         // gives 76 + 20 = 96.
-        int widthUnits = ((int)Screen.width / 32);
+        int widthUnits = Screen.width / 32;
         Debug.LogError(widthUnits);
         Debug.LogError(Screen.height);
         camera.orthographicSize = 76 + widthUnits;

@@ -7,8 +7,8 @@ public class bottomBarPos : MonoBehaviour
     {
         // Viewport y 0 is the bottom screen edge and x .5 the centre, placed 3 units in front of
         // the camera.
-        transform.position = Camera.main.ViewportToWorldPoint(new Vector3(.5f, (float)0, (float)3));
-        transform.localScale = new Vector3(Screen.width, .3f, (float)0);
+        transform.position = Camera.main.ViewportToWorldPoint(new Vector3(.5f, 0, 3));
+        transform.localScale = new Vector3(Screen.width, .3f, 0);
     }
 
     // Update is called once per frame

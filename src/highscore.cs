@@ -9,8 +9,8 @@ public class highscore : MonoBehaviour
         // Expects "minutes:seconds"; a missing key or a value without a colon makes Split or Parse
         // throw.
         string time = PlayerPrefs.GetString("Score");
-        string minutes = time.Split(":"[0])[0];
-        string seconds = time.Split(":"[0])[1];
+        string minutes = time.Split(':')[0];
+        string seconds = time.Split(':')[1];
         // Stored best is whole seconds, e.g. "2:05" gives 125.
         int totalSeconds = int.Parse(minutes) * 60 + int.Parse(seconds);
         if (totalSeconds > PlayerPrefs.GetInt("Highscore"))

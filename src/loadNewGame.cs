@@ -7,8 +7,7 @@ public class loadNewGame : MonoBehaviour
     public TextMesh levelText;
     public virtual void Start()
     {
-        AdmobAd adScript = AdmobAd.Instance();
-        adScript.LoadInterstitialAd();
+        AdmobAd.Instance().LoadInterstitialAd();
 
         // First run only: seeds level and best so later reads find values.
         if (!PlayerPrefs.HasKey("firstTime"))

@@ -11,28 +11,28 @@ public class menuAudio : MonoBehaviour {
 		int musicNum = Random.Range (0,8);
 		switch(musicNum){
 		case(0):
-			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level1");
+			audio.clip = Resources.Load <AudioClip>("level1");
 			break;
 		case(1):
-			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level2");
+			audio.clip = Resources.Load <AudioClip>("level2");
 			break;
 		case(2):
-			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level3");
+			audio.clip = Resources.Load <AudioClip>("level3");
 			break;
 		case(3):
-			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level4");
+			audio.clip = Resources.Load <AudioClip>("level4");
 			break;
 		case(4):
-			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level5");
+			audio.clip = Resources.Load <AudioClip>("level5");
 			break;
 		case(5):
-			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level6");
+			audio.clip = Resources.Load <AudioClip>("level6");
 			break;
 		case(6):
-			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level7");
+			audio.clip = Resources.Load <AudioClip>("level7");
 			break;
 		case(7):
-			((AudioSource)audio.GetComponent<AudioSource>()).audio.clip = Resources.Load <AudioClip>("level8");
+			audio.clip = Resources.Load <AudioClip>("level8");
 			break;
 		}
 		audio.Play ();
@@ -42,11 +42,11 @@ public class menuAudio : MonoBehaviour {
 	void Update () {
 		// Mute is applied every frame so toggling sound takes effect immediately.
 		if(sound.muted){
-			((AudioSource)gameObject.GetComponent<AudioSource>()).audio.mute = true;
+			audio.mute = true;
 
 		}
 		else{
-			((AudioSource)gameObject.GetComponent<AudioSource>()).audio.mute = false;
+			audio.mute = false;
 		}
 	}
 }
